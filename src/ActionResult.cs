@@ -1,0 +1,9 @@
+using Shared;
+
+/// <summary>
+/// Holds no state or behaviour.
+/// </summary>
+public class ActionResult
+{
+	
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Shown over the dim layer without closing other popups or tweening in.
+/// </summary>
+public class PopUpGameBuying : BasePopUp {
+
+	public DialogButton ButtonCancel;
+    public DialogButton ButtonOk;
+	
+	// Use this for initialization
+	void Start () {
+	
+		ButtonCancel.OnButtonUp += OnButtonUp;
+        ButtonOk.OnButtonUp += OnButtonUp;
+		
+	}
+	
+	
+	public void Show()
+    {
+        Show(false, true, false);
+    }
+}

@@ -61,7 +61,7 @@ public class ComponentFieldsMap : MonoBehaviour {
 
 	void HandleOnCollider (ColliderEvents o, ColliderEvents.Events e)
 	{
-		if (e==ColliderEvents.Events.MOUSE_ENTER){
+		if (e==ColliderEvents.Events.MOUSE_OVER){
 			o.renderer.material.color = Color.gray;
 		} else {
 			o.renderer.material.color = Color.white;

@@ -77,7 +77,7 @@ public class ComponentGodsCardDeck : MonoBehaviour {
 		if (c == GodsCardRed){
 			if (goState[c.gameObject])
 			{
-				if (e == ColliderEvents.Events.MOUSE_ENTER) {			
+				if (e == ColliderEvents.Events.MOUSE_OVER) {			
 					iTween.RotateTo(GodsCardRed.gameObject, TargetTransformGodsCardRed.rotation.eulerAngles, 0.5f);
 					iTween.MoveTo(GodsCardRed.gameObject, TargetTransformGodsCardRed.position, 0.5f);
 				}
@@ -95,7 +95,7 @@ public class ComponentGodsCardDeck : MonoBehaviour {
 		if (c == GodsCardYellow){
 			if (goState[c.gameObject])
 			{
-				if (e == ColliderEvents.Events.MOUSE_ENTER) {			
+				if (e == ColliderEvents.Events.MOUSE_OVER) {			
 					iTween.RotateTo(GodsCardYellow.gameObject, TargetTransformGodsCardYellow.rotation.eulerAngles, 0.5f);
 					iTween.MoveTo(GodsCardYellow.gameObject, TargetTransformGodsCardYellow.position, 0.5f);
 				}
@@ -111,7 +111,7 @@ public class ComponentGodsCardDeck : MonoBehaviour {
 		if (c == GodsCardBlue){
 			if (goState[c.gameObject])
 			{
-				if (e == ColliderEvents.Events.MOUSE_ENTER) {			
+				if (e == ColliderEvents.Events.MOUSE_OVER) {			
 					iTween.RotateTo(GodsCardBlue.gameObject, TargetTransformGodsCardBlue.rotation.eulerAngles, 0.5f);
 					iTween.MoveTo(GodsCardBlue.gameObject, TargetTransformGodsCardBlue.position, 0.5f);
 				}

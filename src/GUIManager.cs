@@ -189,7 +189,7 @@ public class GUIManager : MonoBehaviour
 	{
 		PlayerObject player 	= GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex];
 		bool disabled 			= false;
-		if(player.PlayerType == GameConfig.Player_Type.PLAYER_HUMAN)
+		if(player.PlayerType == PlayerObject.Type.HUMAN)
 		{
 			// For a human the value becomes true only with at least 2 caravan and 3 amber. An AI
 			// player starts and stays at false unless this branch runs.

@@ -179,7 +179,7 @@ public class PanelOptions : MonoBehaviour {
 				SwapButtons (ButtonRotateDeviceOff, ButtonRotateDeviceOn);
 				PlayerPrefs.SetInt (GameConfig.preAppName + "RotateDevice", 1);
 			}
-			
+			CMovie.LoadPreferences ();
 		}
 	}
 	

@@ -126,7 +126,8 @@ public class Host
 		return !Engine.QuitRequested;
 	}
 
-	// Pointer onto the object, button down, the mouse moved dy pixels up in steps, button up.
+	// Pointer onto the object, button down, the mouse moved dy pixels up in steps, button up, and a
+	// frame for what that started.
 	void Press(string name, float dy)
 	{
 		if (!PointAt(name)) return;
@@ -139,6 +140,7 @@ public class Host
 			Frame();
 		}
 		Engine.SetMouseButton(false);
+		Frame();
 		Frame();
 	}
 
@@ -178,6 +180,7 @@ public class Host
 	public void Show()
 	{
 		output.WriteLine("== " + Application.loadedLevelName + string.Format(CultureInfo.InvariantCulture, "  time {0:F1} s", Time.time));
+		output.WriteLine("screen: " + Screen.orientation + (Screen.fullScreen ? ", full screen" : string.Empty));
 		foreach (BasePopUp p in open) output.WriteLine("popup: " + p.name);
 		CountdownTimer timer = (CountdownTimer)UnityEngine.Object.FindObjectOfType(typeof(CountdownTimer));
 		if (timer != null) output.WriteLine("timer: " + timer.CurrentTime);
@@ -200,6 +203,7 @@ public class Host
 		}
 		output.WriteLine("buttons: " + string.Join(", ", active.Select(o => o.GetComponent<DialogButton>()).Where(b => b != null)
 			.Select(b => Path(b.gameObject) + (b.StatusDisabled ? " (disabled)" : string.Empty))));
+		output.WriteLine("colliders: " + string.Join(", ", active.Where(o => o.GetComponent<ColliderEvents>() != null).Select(Path)));
 		foreach (GameObject o in active)
 		{
 			TextMesh t = o.GetComponent<TextMesh>();

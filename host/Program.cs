@@ -190,7 +190,7 @@ public class Host
 			{
 				QueueToRip q = p.QueueToRip;
 				output.WriteLine(string.Format("player {0} {1} ({2}{3}): amber {4}, escort {5}, field {6}/{7}, meat {8} (+{9}), gold {10} (+{11}), runes {12} (+{13}); to do: drover {14}, play {15}, free play {16}, god {17}, free god {18}, discard {19}",
-					p.IndexPlayer, p.PlayerName, p.PlayerType, p.IndexPlayer == GameConfig.InGame.CurrentPlayerIndex ? ", to move" : string.Empty,
+					GameConfig.InGame.Players.IndexOf(p), p.PlayerName, p.PlayerType, GameConfig.InGame.Players.IndexOf(p) == GameConfig.InGame.CurrentPlayerIndex ? ", to move" : string.Empty,
 					p.Amber, p.Caravan, p.FieldIndex, GameConfig.FieldsOfMission[GameConfig.InGame.MissionID].Length - 1,
 					p.Meat, p.MeatGeneration, p.Gold, p.GoldGeneration, p.Runes, p.RunesGeneration,
 					q.iDrover, q.iPlayCard, q.iPlayCardNoPay, q.iPlayCardGods, q.iPlayCardGodsNoPay, q.iRemoveCard));

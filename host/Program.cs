@@ -168,6 +168,12 @@ public class Host
 		return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
 	}
 
+	// A map pointer turns green while its mission has an open room.
+	static string Room(ComponentMapPointer pointer)
+	{
+		return pointer != null && pointer.PointerMeshFilter.renderer.material.color == Color.green ? " (green: " + pointer.RoomName + ")" : string.Empty;
+	}
+
 	static string Texts(GameObject root, string separator)
 	{
 		return string.Concat(root.GetComponentsInChildren<TextMesh>().Where(t => t.text != string.Empty).Select(t => separator + t.text.Replace("\n", " ")));
@@ -202,7 +208,7 @@ public class Host
 			output.WriteLine("card " + c.name + ": " + c.CardTexture.renderer.material.mainTexture.name + (c.Locked ? " (locked)" : string.Empty));
 		}
 		output.WriteLine("buttons: " + string.Join(", ", active.Select(o => o.GetComponent<DialogButton>()).Where(b => b != null)
-			.Select(b => Path(b.gameObject) + (b.StatusDisabled ? " (disabled)" : string.Empty))));
+			.Select(b => Path(b.gameObject) + (b.StatusDisabled ? " (disabled)" : string.Empty) + Room(b.GetComponent<ComponentMapPointer>()))));
 		output.WriteLine("colliders: " + string.Join(", ", active.Where(o => o.GetComponent<ColliderEvents>() != null).Select(Path)));
 		foreach (GameObject o in active)
 		{

@@ -33,7 +33,13 @@ public static class Scenes
 		Engine.AddScene("ManagerPopUpTest", () => { Game(); Plain("ManagerPopUpTest", typeof(ManagerPopUpTest)); });
 		foreach (Type harness in new[] { typeof(TestCardsDeck), typeof(TestCardsDeck2), typeof(TestChatWindow), typeof(NewBehaviourScript), typeof(SerializeHelper), typeof(ComponentAnimatedValuesTest) })
 		{
-			Engine.AddScene(harness.Name, () => Plain(harness.Name, harness));
+			Engine.AddScene(harness.Name, () =>
+			{
+				// A new scene has its camera; the values harness has the component it looks up.
+				Plain("Main Camera", typeof(Camera));
+				if (harness == typeof(ComponentAnimatedValuesTest)) AnimatedValues();
+				Plain(harness.Name, harness);
+			});
 		}
 	}
 
@@ -85,8 +91,7 @@ public static class Scenes
 		Plain("CountdownTimer", typeof(CountdownTimer));
 		PopUps<ManagerPopUpInGame>();
 
-		GameObject animated = new GameObject("AnimatedValues");
-		animated.AddComponent<ComponentAnimatedValues>().PrefabAnimatedValue = Engine.Prefab(Child(null, "AnimatedValue", typeof(TextMesh)));
+		AnimatedValues();
 
 		GameObject deck = Child(new GameObject("Cards"), "CardsDeck");
 		deck.transform.position = new Vector3(0f, -2.5f, 0f);
@@ -120,6 +125,12 @@ public static class Scenes
 		}
 		Fill(gui);
 		return gui;
+	}
+
+	static void AnimatedValues()
+	{
+		GameObject go = new GameObject("AnimatedValues");
+		go.AddComponent<ComponentAnimatedValues>().PrefabAnimatedValue = Engine.Prefab(Child(null, "AnimatedValue", typeof(TextMesh)));
 	}
 
 	// The card: its collider on the card, the two buttons two levels under it (layer, button).

@@ -18,6 +18,7 @@ public class CMovie : MonoBehaviour
 	/// </summary>
 	public static void LoadPreferences ()
 	{
+		GameConfig.PlayerPreferences.LevelOfDifficulty = PlayerPrefs.GetInt(GameConfig.preAppName + "LevelOfDifficulty", 1);
 		GameConfig.PlayerPreferences.PopupGodsCards = PlayerPrefs.GetInt(GameConfig.preAppName + "PopupGodsCards", 1) == 1;
 		GameConfig.PlayerPreferences.PopupDrover = PlayerPrefs.GetInt(GameConfig.preAppName + "PopupDrover", 1) == 1;
 		GameConfig.PlayerPreferences.RotateDevice = PlayerPrefs.GetInt(GameConfig.preAppName + "RotateDevice", 1) == 1;

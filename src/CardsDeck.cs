@@ -42,8 +42,7 @@ public class CardsDeck : MonoBehaviour
 		return hashtable;
 	}	
 	/// <summary>
-	/// Overwrites slots in place; the deck must already hold at least h.Count cards, and the order
-	/// follows hashtable enumeration, not the keys.
+	/// Overwrites slots in place, each at its key; the deck must already hold those slots.
 	/// </summary>
 	public void SetCardsDeckFromHashtable(Hashtable h)
 	{
@@ -52,7 +51,7 @@ public class CardsDeck : MonoBehaviour
 		foreach(DictionaryEntry entry in h){
 			Debug.Log(entry.Value.ToString());
 			Card tempCard = GameConfig.Cards[(GameConfig.Card_ID)((int)entry.Value)];
-			ListCards[i] = tempCard;
+			ListCards[(int)entry.Key] = tempCard;
 			i++;		
 		}	
 	}	

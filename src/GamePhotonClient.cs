@@ -123,30 +123,11 @@ public class GamePhotonClient : LoadBalancingClient
 		OpSetCustomPropertiesOfRoom(props);
 	}
 
-	/// <summary>
-	/// The hand from the room's custom properties, or null. It enumerates in slot order, since
-	/// CardsDeck.SetCardsDeckFromHashtable fills slot i from the i-th entry (a plain Hashtable
-	/// enumerates int keys 0..5 backwards).
-	/// </summary>
+	/// <summary>The hand from the room's custom properties, or null.</summary>
 	public Hashtable GetCardsDeck(int seat)
 	{
 		if (CurrentRoom == null)
 			return null;
-		Hashtable cards = CurrentRoom.CustomProperties[KeyCardsDeck + seat] as Hashtable;
-		return cards == null ? null : new SlotOrderHashtable(cards);
-	}
-
-	private class SlotOrderHashtable : Hashtable
-	{
-		public SlotOrderHashtable(IDictionary d) : base(d) { }
-
-		public override IDictionaryEnumerator GetEnumerator()
-		{
-			SortedList sorted = new SortedList();
-			IDictionaryEnumerator e = base.GetEnumerator();
-			while (e.MoveNext())
-				sorted.Add(e.Key, e.Value);
-			return sorted.GetEnumerator();
-		}
+		return CurrentRoom.CustomProperties[KeyCardsDeck + seat] as Hashtable;
 	}
 }

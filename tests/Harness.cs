@@ -20,6 +20,7 @@ public static class Harness
 		GameConfig.PlayerPreferences.PopupDrover = true;
 		GameConfig.PlayerPreferences.PopupGodsCards = true;
 		GameConfig.PlayerPreferences.RotateDevice = true;
+		GameConfig.PlayerPreferences.LevelOfDifficulty = 1;
 		GameConfig.OpenSubMenu = GameConfig.SubMenu_Type.NONE;
 		GameConfig.iGPOP = 0;
 		Log = new StringWriter();

@@ -24,7 +24,7 @@ public static class Scenes
 		Engine.AddScene("Scene_1_Movie", () => Plain("Movie", typeof(CMovie)));
 		Engine.AddScene("Scene_2_Menu", Menu);
 		Engine.AddScene("Scene_3_Game", () => { Game(); Plain("GameController", typeof(GameController)); });
-		Engine.AddScene("Scene_4_CampaignEnd", () => Plain("PanelCampaignEnd", typeof(PanelCampaignEnd)));
+		Engine.AddScene("Scene_4_CampaignEnd", () => { Plain("Main Camera", typeof(Camera)); Plain("PanelCampaignEnd", typeof(PanelCampaignEnd)); });
 		Engine.AddScene("GUIManagerTest", () =>
 		{
 			GUIManager gui = Game();

@@ -57,6 +57,7 @@ public class ComponentCardsDeck : MonoBehaviour {
 
             StateMouseOn = value;
             SetAllCardState(false);
+            LastSelectedCardOn = false;
         }
  
     }

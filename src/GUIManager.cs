@@ -381,7 +381,7 @@ public class GUIManager : MonoBehaviour
 		{
 			// Any event other than mouse-down closes pop-ups only when the open one is the field
 			// pop-up, so other dialogs are left alone.
-			if(instanceManagerPopUpInGame != null && instanceManagerPopUpInGame.CurrentBasePopUp.GetType() == typeof(PopUpFields))
+			if(instanceManagerPopUpInGame != null && instanceManagerPopUpInGame.CurrentBasePopUp != null && instanceManagerPopUpInGame.CurrentBasePopUp.GetType() == typeof(PopUpFields))
 			{
 				GetPopUpManager().ClosePopUps();
 			}

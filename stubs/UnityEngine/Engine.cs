@@ -31,6 +31,7 @@ namespace UnityEngine
 		static string guiPress;
 		static string guiTyped;
 		static string guiFocus;
+		static bool guiSelected;
 		internal static string pendingLevel;
 
 		/// <summary>Where Debug.Log and print go.</summary>
@@ -73,6 +74,7 @@ namespace UnityEngine
 			Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;
 			hovered = pressed = Pointed = null;
 			guiPress = guiTyped = guiFocus = pendingLevel = null;
+			guiSelected = false;
 			GuiItems.Clear();
 			OpenedURLs.Clear();
 			QuitRequested = false;
@@ -517,18 +519,21 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A field with a rect takes the focus when the mouse goes down inside it; typed text goes to
-		/// the focused field, or to the first field drawn when none has the focus.
+		/// A field with a rect takes the focus, its text selected, when the mouse goes down inside it;
+		/// typed text replaces the selection or goes to the end of the focused field, or of the first
+		/// field drawn when none has the focus.
 		/// </summary>
 		internal static string GuiTextField(string id, Rect? rect, string text, int maxLength)
 		{
 			if (rect.HasValue && Input.mouseDown && rect.Value.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
 			{
 				guiFocus = id;
+				guiSelected = true;
 			}
 			if (guiTyped != null && GUI.enabled && (guiFocus == id || guiFocus == null))
 			{
-				text += guiTyped;
+				text = (guiSelected ? string.Empty : text) + guiTyped;
+				guiSelected = false;
 				if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
 				guiTyped = null;
 				GUI.changed = true;

@@ -513,7 +513,7 @@ namespace UnityEngine
 		internal static bool GuiButton(string label)
 		{
 			GuiItems.Add("[button] " + label);
-			if (!GUI.enabled || guiPress != label) return false;
+			if (!GUI.enabled || guiPress == null || guiPress.Trim() != label.Trim()) return false;
 			guiPress = null;
 			return true;
 		}

@@ -47,12 +47,10 @@ public class CardsDeck : MonoBehaviour
 	public void SetCardsDeckFromHashtable(Hashtable h)
 	{
 		if(h == null) return ; 
-		int i = 0;
 		foreach(DictionaryEntry entry in h){
 			Debug.Log(entry.Value.ToString());
 			Card tempCard = GameConfig.Cards[(GameConfig.Card_ID)((int)entry.Value)];
 			ListCards[(int)entry.Key] = tempCard;
-			i++;		
 		}	
 	}	
 	/// <summary>

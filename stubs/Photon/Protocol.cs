@@ -12,8 +12,8 @@ namespace ExitGames.Client.Photon
 {
     public static class Protocol
     {
-        const byte Null = 0, Bool = 1, Byte = 2, Short = 3, Int = 4, Long = 5, Float = 6, Double = 7,
-            String = 8, ByteArray = 9, IntArray = 10, StringArray = 11, ObjectArray = 12, Table = 13;
+        const byte Null = 0, Bool = 1, Byte = 2, Int = 3, String = 4, ByteArray = 5, IntArray = 6, StringArray = 7,
+            ObjectArray = 8, Table = 9;
 
         static readonly Dictionary<byte, Func<BinaryReader, object>> customReaders = new Dictionary<byte, Func<BinaryReader, object>>();
         static readonly List<(Type type, byte tag, Action<BinaryWriter, object> write)> customWriters = new List<(Type, byte, Action<BinaryWriter, object>)>();
@@ -48,11 +48,7 @@ namespace ExitGames.Client.Photon
                 case null: w.Write(Null); return;
                 case bool v: w.Write(Bool); w.Write(v); return;
                 case byte v: w.Write(Byte); w.Write(v); return;
-                case short v: w.Write(Short); w.Write(v); return;
                 case int v: w.Write(Int); w.Write(v); return;
-                case long v: w.Write(Long); w.Write(v); return;
-                case float v: w.Write(Float); w.Write(v); return;
-                case double v: w.Write(Double); w.Write(v); return;
                 case string v: w.Write(String); w.Write(v); return;
                 case byte[] v: w.Write(ByteArray); w.Write(v.Length); w.Write(v); return;
                 case int[] v: w.Write(IntArray); w.Write(v.Length); foreach (int x in v) w.Write(x); return;
@@ -78,11 +74,7 @@ namespace ExitGames.Client.Photon
                 case Null: return null;
                 case Bool: return r.ReadBoolean();
                 case Byte: return r.ReadByte();
-                case Short: return r.ReadInt16();
                 case Int: return r.ReadInt32();
-                case Long: return r.ReadInt64();
-                case Float: return r.ReadSingle();
-                case Double: return r.ReadDouble();
                 case String: return r.ReadString();
                 case ByteArray: return r.ReadBytes(r.ReadInt32());
                 case IntArray: { int[] a = new int[r.ReadInt32()]; for (int i = 0; i < a.Length; i++) a[i] = r.ReadInt32(); return a; }

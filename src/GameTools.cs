@@ -49,15 +49,12 @@ public static class GameTools
 	}
 
 	/// <summary>
-	/// A random hand slot to play, or -1 when there is none. With mustPay the card's cost must be
-	/// covered (a paid play, and the computer's play, which discards instead when -1 comes back);
-	/// without it any hand card will do (a free play ignores the cost).
+	/// A random hand slot whose cost the current player covers, or -1 when there is none. Both
+	/// forms pick the same way: on -1 a paid play (and the computer's play) discards a random slot
+	/// and a free play plays a random slot at no cost.
 	/// </summary>
 	public static int GetCardIndexForEnoughResources(bool mustPay = true) {
 		List<int> indexes = GetListCardIndexesForEnoughResources();
-		if (!mustPay) {
-			indexes = Enumerable.Range(0, GetCurrentPlayer().CardDeck.ListCards.Count).ToList();
-		}
 		if (indexes.Count == 0) return -1;
 		return indexes[GetRandom(0, indexes.Count)];
 	}

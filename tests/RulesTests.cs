@@ -293,17 +293,11 @@ public class RulesTests
 		Assert.Equal(new[] { 1, 3, 5 }, GameTools.GetListCardIndexesForEnoughResources());
 		Assert.Equal(new[] { ID.g01, ID.g02, ID.r01 }, GameTools.GetListCardForEnoughResources().Select(c => c.id));
 		Assert.Equal(new[] { 1, 3, 5 }, Picks(() => GameTools.GetCardIndexForEnoughResources(true)));
+		Assert.Equal(new[] { 1, 3, 5 }, Picks(() => GameTools.GetCardIndexForEnoughResources(false)));
 		Assert.Equal(new[] { 1, 3, 5 }, Picks(() => GameTools.GetCardIndexForEnoughResources()));
 		P.CardDeck.ListCards = P.CardDeck.ListCards.Where((c, i) => i % 2 == 0).ToList();
 		Assert.Equal(-1, GameTools.GetCardIndexForEnoughResources(true));
-	}
-
-	[Fact]
-	public void FreePickTakesAnyHandCard() {
-		NewGame(M.mc13);
-		DealHand();
-		P.Meat = P.Gold = P.Runes = 0;
-		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, Picks(() => GameTools.GetCardIndexForEnoughResources(false)));
+		Assert.Equal(-1, GameTools.GetCardIndexForEnoughResources(false));
 	}
 
 	[Theory]

@@ -152,12 +152,16 @@ public class Host
 	}
 
 	/// <summary>
-	/// An object by its name or by a path suffix that makes it unique; active ones first.
+	/// An object by its name or by a path suffix that makes it unique; active ones first. NAME#N
+	/// picks the N-th (from 0) of the objects that match NAME.
 	/// </summary>
 	public GameObject Find(string name)
 	{
-		List<GameObject> found = Engine.Objects.Where(o => Path(o) == name || Path(o).EndsWith("/" + name)).ToList();
+		int hash = name.LastIndexOf('#'), n = 0;
+		string key = hash > 0 && int.TryParse(name.Substring(hash + 1), NumberStyles.None, CultureInfo.InvariantCulture, out n) ? name.Substring(0, hash) : name;
+		List<GameObject> found = Engine.Objects.Where(o => Path(o) == key || Path(o).EndsWith("/" + key)).ToList();
 		if (found.Count(o => o.activeInHierarchy) > 0) found = found.Where(o => o.activeInHierarchy).ToList();
+		if (key != name) found = found.Skip(n).Take(1).ToList();
 		if (found.Count == 1) return found[0];
 		output.WriteLine(found.Count == 0 ? "no object " + name : "which one: " + string.Join(", ", found.Select(Path)));
 		return null;

@@ -206,17 +206,11 @@ public class GameTests : IDisposable
 	[Fact]
 	public void AFieldShowsItsTooltipOnMouseDown() {
 		Start();
-		GameObject[] colliders = Engine.Objects.Where(o => o.activeInHierarchy && o.name == "Collider" && o.transform.parent.GetComponent<ComponentField>() != null).ToArray();
-		Assert.Equal(GameConfig.FieldsOfMission[M.m01].Length, colliders.Length);
-		GameObject field = colliders[3];
-		Engine.PointAt(field);
-		host.Frame();
-		Engine.SetMouseButton(true);
-		host.Frame();
-		Engine.SetMouseButton(false);
-		host.Frame();
-		string text = GameConfig.FieldDescription[field.transform.parent.GetComponent<ComponentField>().ID].ToString().Replace("\n", " ");
+		host.Execute("click Field(Clone)/Collider#3");
+		string text = GameConfig.FieldDescription[GameConfig.FieldsOfMission[M.m01][3]].ToString().Replace("\n", " ");
 		Assert.Contains("popup: PopUpFields | " + text, Log);
+		host.Execute("click Field(Clone)/Collider#" + GameConfig.FieldsOfMission[M.m01].Length);
+		Assert.Contains("no object Field(Clone)/Collider#", Log);
 		Assert.DoesNotContain("Exception", Log);
 	}
 

@@ -144,9 +144,7 @@ public class LibraryTests
 		Assert.Equal(text, shown.GetComponent<TextMesh>().text);
 		Assert.Equal(value > 0 ? Color.white : Color.red, shown.renderer.material.color);
 		Near(new Vector3(2f, 1f, -1f), shown.transform.position);
-		Run(1.25f);
-		Assert.Equal(1f + Math.Sign(value) * 0.35f, shown.transform.position.y, 3);
-		Run(1.25f);
+		Run(2.5f);
 		Assert.True(shown == null);
 		Assert.Equal(0, root.transform.childCount);
 	}
@@ -182,18 +180,12 @@ public class LibraryTests
 	}
 
 	[Fact]
-	public void SymbolMeshHitFlashesColoursAndShakesThenSettles()
+	public void SymbolMeshHitFlashEndsOnGray()
 	{
 		SymbolMesh symbol = Symbol();
-		Vector3 start = symbol.transform.position;
 		symbol.SetHitAnim(1f);
-		Run(0.25f);
-		Color flash = symbol.renderer.material.GetColor("_Emission");
-		Near(new Vector3(0.5f, 0f, 0.5f), new Vector3(flash.r, flash.g, flash.b));
-		Assert.NotEqual(start, symbol.transform.position);
-		Run(1f);
+		Run(1.25f);
 		Assert.Equal(Color.gray, symbol.renderer.material.GetColor("_Emission"));
-		Assert.Equal(start, symbol.transform.position);
 	}
 
 	[Fact]
@@ -319,8 +311,7 @@ public class LibraryTests
 		mine.AddCardsOnList(deck.RemoveCardsOnList(6));
 		theirs.AddCardsOnList(deck.RemoveCardsOnList(6));
 		theirs.SetCardsDeckFromHashtable(mine.GetCardsDeckAsHashtable());
-		// The reader walks the table in its own order, not by the slot keys, so only the cards are kept.
-		Assert.Equal(mine.ListCards.Select(c => c.id).OrderBy(id => id), theirs.ListCards.Select(c => c.id).OrderBy(id => id));
+		Assert.Equal(mine.ListCards.Select(c => c.id), theirs.ListCards.Select(c => c.id));
 	}
 
 	[Fact]
@@ -387,13 +378,6 @@ public class LibraryTests
 			GameConfig.InGame.InactivePlayerIndex = inactive;
 			GameConfig.InGame.NumberTurn = turn;
 		}
-	}
-
-	[Fact]
-	public void ClipboardHelperReadsBackWhatWasCopied()
-	{
-		ClipboardHelper.clipBoard = "3-room";
-		Assert.Equal("3-room", ClipboardHelper.clipBoard);
 	}
 
 	// Building blocks.

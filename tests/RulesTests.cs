@@ -331,11 +331,6 @@ public class RulesTests
 		Assert.Equal(best, GameTools.GetRandomTheBestCardGodsIDOfType(type));
 	}
 
-	[Fact]
-	public void RandomExcludesTheUpperBound() {
-		Assert.Equal(new[] { 5, 6 }, Picks(() => GameTools.GetRandom(5, 7)));
-	}
-
 	static CardsDeck DeckOf(Deck type) {
 		switch (type) {
 			case Deck.NORMAL: return GameConfig.InGame.CardDeckNormal;

@@ -33,8 +33,6 @@ public class GamePhotonClient : LoadBalancingClient
 			Hashtable line = (Hashtable)photonEvent[ParameterCode.CustomEventContent];
 			PrintOnChat((string)line[0], (string)line[1]);
 		}
-		if (photonEvent.Code == EventCode.Join || photonEvent.Code == EventCode.Leave)
-			Debug.Log("GamePhotonClient: " + photonEvent.ToStringFull());
 
 		if (OnEventData != null)
 			OnEventData(photonEvent);
@@ -111,7 +109,6 @@ public class GamePhotonClient : LoadBalancingClient
 		ht[1] = seat;
 		for (int i = 0; i < values.Length; i++)
 			ht[i + 2] = values[i];
-		PrintOnChat(seat.ToString(), ">>> " + type);
 		OpRaiseEvent(EventCodeCMD, ht);
 	}
 

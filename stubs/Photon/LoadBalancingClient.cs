@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -46,8 +45,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
         public string MasterServerAddress { get; set; }
         /// <summary>The address dialed: the stand-in server's.</summary>
         public string GameServerAddress { get; set; }
-        public string AppId { get; set; }
-        public string AppVersion { get; set; }
 
         public ClientState State { get; protected set; } = ClientState.Uninitialized;
         public Room CurrentRoom { get; private set; }
@@ -67,8 +64,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
         public virtual bool ConnectToMaster(string appId, string gameVersion, string playerName)
         {
             if (connection != null) return false;
-            AppId = appId;
-            AppVersion = gameVersion;
             if (!string.IsNullOrEmpty(playerName)) LocalPlayer.Name = playerName;
             string address = GameServerAddress = ServerAddress;
             int colon = address.LastIndexOf(':');
@@ -151,13 +146,13 @@ namespace ExitGames.Client.Photon.LoadBalancing
                     }
                     break;
                 case Msg.Joined:
-                    Room room = new Room { Name = (string)m[1], MaxPlayers = (byte)(int)m[3], IsOpen = (bool)m[4], IsVisible = (bool)m[5] };
+                    Room room = new Room { Name = (string)m[1], MaxPlayers = (byte)(int)m[3], IsOpen = (bool)m[4] };
                     LocalPlayer.ID = (int)m[2];
-                    int[] ids = (int[])m[6];
-                    string[] names = (string[])m[7];
+                    int[] ids = (int[])m[5];
+                    string[] names = (string[])m[6];
                     for (int i = 0; i < ids.Length; i++)
                         room.Add(ids[i] == LocalPlayer.ID ? LocalPlayer : new Player(names[i], ids[i]));
-                    foreach (DictionaryEntry e in Msg.Decode((Hashtable)m[8])) room.CustomProperties[e.Key] = e.Value;
+                    foreach (DictionaryEntry e in Msg.Decode((Hashtable)m[7])) room.CustomProperties[e.Key] = e.Value;
                     CurrentRoom = room;
                     State = ClientState.Joined;
                     break;
@@ -172,7 +167,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
                     if (ev.Code == EventCode.Join)
                     {
                         if (current != null && !current.Players.ContainsKey(actor)) current.Add(new Player((string)m[3], actor));
-                        if (current != null) ev[ParameterCode.ActorList] = current.Players.Keys.OrderBy(k => k).ToArray();
                     }
                     else if (ev.Code == EventCode.Leave)
                     {

@@ -140,7 +140,7 @@ namespace ExitGames.Client.Photon.LoadBalancing
             p.Actor = room.NextActor++;
             p.Name = playerName;
             room.Players.Add(p);
-            Send(p, Msg.Joined, room.Name, p.Actor, room.MaxPlayers, room.Open, room.Visible,
+            Send(p, Msg.Joined, room.Name, p.Actor, room.MaxPlayers, room.Open,
                 room.Players.Select(o => o.Actor).ToArray(), room.Players.Select(o => o.Name ?? "").ToArray(), room.Properties);
             foreach (Peer o in room.Players) Send(o, Msg.Event, EventCode.Join, p.Actor, p.Name);
             SendLobby();

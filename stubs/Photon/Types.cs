@@ -31,8 +31,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
     {
         /// <summary>The actor the event is about (Join, Leave) or from (custom events, properties).</summary>
         public const byte ActorNr = 1;
-        /// <summary>On Join: the actor numbers present after the join (int[]).</summary>
-        public const byte ActorList = 2;
         /// <summary>The content of a custom event.</summary>
         public const byte CustomEventContent = 3;
         /// <summary>On PropertiesChanged: the room properties that were set (Hashtable).</summary>
@@ -77,7 +75,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
     /// <summary>The room the client is in.</summary>
     public class Room : RoomInfo
     {
-        public bool IsVisible { get; internal set; }
         public Dictionary<int, Player> Players { get; } = new Dictionary<int, Player>();
         public Hashtable CustomProperties { get; } = new Hashtable();
 
@@ -90,8 +87,7 @@ namespace ExitGames.Client.Photon.LoadBalancing
 
         public override string ToString()
         {
-            return "Room '" + Name + "' " + PlayerCount + "/" + MaxPlayers + (IsOpen ? " open" : " closed")
-                + (IsVisible ? " visible" : " hidden") + " props " + Protocol.ToText(CustomProperties);
+            return "Room '" + Name + "' " + PlayerCount + "/" + MaxPlayers + (IsOpen ? " open" : " closed") + " props " + Protocol.ToText(CustomProperties);
         }
     }
 }

@@ -157,7 +157,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// No sound device: Play and Stop record what plays.
+	/// No sound device: Play and Stop have nothing to play on.
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
@@ -165,16 +165,12 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1f;
 
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = clip != null;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		internal override void CopyFrom(Component source, Func<object, object> map)
@@ -217,7 +213,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 p)
 		{
-			return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, transform.position.z)), Vector3.forward);
+			return new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, transform.position.z)));
 		}
 	}
 }

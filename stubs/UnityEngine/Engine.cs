@@ -41,7 +41,6 @@ namespace UnityEngine
 		/// <summary>The folder Resources.Load reads text assets from (setting GAME_RESOURCES).</summary>
 		public static string ResourcesPath = Environment.GetEnvironmentVariable("GAME_RESOURCES") ?? "Resources";
 		public static bool QuitRequested;
-		public static readonly List<string> OpenedURLs = new List<string>();
 		/// <summary>What OnGUI drew in the last frame.</summary>
 		public static readonly List<string> GuiItems = new List<string>();
 		/// <summary>The object the pointer is on.</summary>
@@ -76,7 +75,6 @@ namespace UnityEngine
 			guiPress = guiTyped = guiFocus = pendingLevel = null;
 			guiSelected = false;
 			GuiItems.Clear();
-			OpenedURLs.Clear();
 			QuitRequested = false;
 			Time.time = 0f;
 			Time.timeScale = 1f;

@@ -169,14 +169,12 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 
 		public Vector3 origin { get; set; }
-		public Vector3 direction { get; set; }
 	}
 
 	public struct RaycastHit

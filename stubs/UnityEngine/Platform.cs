@@ -58,7 +58,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
@@ -141,7 +140,6 @@ namespace UnityEngine
 
 		public static void OpenURL(string url)
 		{
-			Engine.OpenedURLs.Add(url);
 			Debug.Log("Application.OpenURL " + url);
 		}
 	}

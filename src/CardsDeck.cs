@@ -34,10 +34,9 @@ public class CardsDeck : MonoBehaviour
 	public Hashtable GetCardsDeckAsHashtable()
 	{
 		Hashtable hashtable = new Hashtable();
+		int i = 0;
 		foreach(Card tempCrd in ListCards){
-			// IndexOf returns the first match, so a deck holding the same Card object twice hits a
-			// duplicate key and Add throws.
-			hashtable.Add(ListCards.IndexOf(tempCrd), (int)tempCrd.id);	// add to hash
+			hashtable.Add(i++, (int)tempCrd.id);	// add to hash, keyed by slot
 		}	
 		return hashtable;
 	}	

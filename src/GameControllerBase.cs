@@ -382,8 +382,8 @@ public class GameControllerBase : MonoBehaviour {
 
 	/// <summary>
 	/// Only one owed action is handled per call, in this order: free play, paid play, free god
-	/// card, paid god card, discard. The chain continues through the card events back into
-	/// CheckWhatNext.
+	/// card, paid god card, discard; a drover left alone is dropped. The chain continues through
+	/// the card events back into CheckWhatNext.
 	/// </summary>
 	public virtual void AutoplayQueueToRip(QueueToRip qtr) {
 		print("CZY TUTAJ SIE ZAWIESZA ? 2");
@@ -461,6 +461,11 @@ public class GameControllerBase : MonoBehaviour {
 			print("// USUN LOSOWA KARTE");
 			AnimCardOfIndex(GetRandom(0,6),true);
 			print("CZY TUTAJ SIE ZAWIESZA ? 35");
+			return;
+		}
+		if (qtr.iDrover > 0) {
+			qtr.iDrover = 0;
+			CheckWhatNext();
 			return;
 		}
 		print("CZY TUTAJ SIE ZAWIESZA ? 30");

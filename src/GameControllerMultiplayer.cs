@@ -146,9 +146,6 @@ public class GameControllerMultiplayer : GameControllerBase
         p0.CardDeck.AddCardsOnList(GameConfig.InGame.CardDeckNormal.RemoveCardsOnList(6));
         p1.CardDeck.AddCardsOnList(GameConfig.InGame.CardDeckNormal.RemoveCardsOnList(6));
 
-        p0.IndexPlayer =GameConfig.InGame.Players.IndexOf(p0);
-        p1.IndexPlayer=GameConfig.InGame.Players.IndexOf(p1);
-
         p0.QueueToRip.ValueZero();		
 		p1.QueueToRip.ValueZero();
 
@@ -157,6 +154,8 @@ public class GameControllerMultiplayer : GameControllerBase
         GameConfig.InGame.Players.Clear();		
 		GameConfig.InGame.Players.Add(p0);
 		GameConfig.InGame.Players.Add(p1);
+        p0.IndexPlayer =GameConfig.InGame.Players.IndexOf(p0);
+        p1.IndexPlayer=GameConfig.InGame.Players.IndexOf(p1);
 
         GameAction.gui = this.instanceGUIManager;
 		instanceGUIManager.StartInitialSettings();
@@ -670,8 +669,8 @@ public class GameControllerMultiplayer : GameControllerBase
     public override void AutoplayQueueToRip(QueueToRip qtr)
     {
         // Autoplay does exactly one queued action per call, in this priority order: free card,
-        // paid card or discard, free god card, god card, removal. The action's handler calls
-        // CheckWhatNext again, and that schedules the next step.
+        // paid card or discard, free god card, god card, removal; a drover left alone is dropped.
+        // The action's handler calls CheckWhatNext again, and that schedules the next step.
         print("   AUTOPLAY QUEUEEEEEEEEEEEEEEEEEEEE ");
 
         //wykonaj czynnosc ktora można wykonać
@@ -751,6 +750,11 @@ public class GameControllerMultiplayer : GameControllerBase
         {
             AnimCardOfIndexMultiplayer(GetRandom(0, 6), true);
 
+        }
+        else if (qtr.iDrover > 0)
+        {
+            qtr.iDrover = 0;
+            CheckWhatNext();
         }
         
     }

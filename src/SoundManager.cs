@@ -3,7 +3,7 @@ using UnityEngine;
 public class SoundManager : MonoBehaviour
 {
 	private static SoundManager instance = null;
-	public static EMusicTrack.eTrackType LastMusicTrack;
+	public static EMusicTrack.eTrackType? LastMusicTrack;
 	public static bool MusicActive = false;
 	
 	public AudioClip[] clips;
@@ -151,8 +151,8 @@ public class SoundManager : MonoBehaviour
         if( enabledVolume )
         {
             // The track restarts only when it differs from the last one, so re-enabling sound
-            // keeps the current music running. The track field starts at the enum's default value,
-            // so that track will not start on the first call.
+            // keeps the current music running. The track field starts empty, so any first track
+            // starts.
             if( track != LastMusicTrack )
             {
                 PlayMusic(track);

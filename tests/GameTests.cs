@@ -228,6 +228,12 @@ public class GameTests : IDisposable
 
 	[Fact]
 	public void ThePauseMenuStopsTheTimerSwitchesMusicContinuesAndExits() {
+		// The program starts with music off, in the menu, before any track has played.
+		NewHost();
+		PlayerPrefs.SetInt(Key("Music"), 0);
+		SoundManager.LastMusicTrack = default;
+		host.Start("Scene_2_Menu");
+		host.Wait(0.2f);
 		Start();
 		HumanTurn();
 		host.Execute("click GUIManager/ButtonMenu");
@@ -235,12 +241,14 @@ public class GameTests : IDisposable
 		int paused = Timer.CurrentTime;
 		host.Execute("wait 3");
 		Assert.Equal(paused, Timer.CurrentTime);
-		host.Execute("click ButtonsMusic1");
-		Assert.False(SoundManager.MusicActive);
-		Assert.Equal(0, PlayerPrefs.GetInt(Key("Music"), 1));
 		host.Execute("click ButtonsMusic0");
 		Assert.True(SoundManager.MusicActive);
 		Assert.Equal(1, PlayerPrefs.GetInt(Key("Music"), 0));
+		SoundManager sound = SoundManager.Instance();
+		Assert.Same(sound.tracks[(int)EMusicTrack.eTrackType.podklad_gra], sound.sourceMusic.clip);
+		host.Execute("click ButtonsMusic1");
+		Assert.False(SoundManager.MusicActive);
+		Assert.Equal(0, PlayerPrefs.GetInt(Key("Music"), 1));
 		host.Execute("click PopUpMenu/ButtonCancel");
 		Assert.False(Open<PopUpMenu>());
 		host.Execute("wait 3");
@@ -278,16 +286,19 @@ public class GameTests : IDisposable
 		Assert.Equal(new[] { start, start + 3u * (uint)level }, amber); // the computer's Amber bonus
 	}
 
-	[Fact]
-	public void WhenTheTimeRunsOutTheOwedActionIsPlayedAndTheTurnPasses() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)] // only the drover is left: it is dropped
+	public void WhenTheTimeRunsOutTheOwedActionIsPlayedAndTheTurnPasses(bool droverOnly) {
 		Start();
 		HumanTurn();
+		if (droverOnly) P(0).QueueToRip.iPlayCard = P(0).QueueToRip.iPlayCardGods = P(0).QueueToRip.iRemoveCard = 0;
 		string hand = Hand(0);
 		Assert.True(Until(() => Timer.CurrentTime <= 0, 62f));
 		Assert.Equal("0", gui.LabelTimer.text);
 		Assert.False(gui.GetCardsDeck().Enabled);
 		Assert.True(Until(() => Seat == 1), "the turn did not pass");
-		Assert.NotEqual(hand, Hand(0));
+		Assert.Equal(droverOnly, hand == Hand(0));
 		Assert.Equal(0, P(0).QueueToRip.iPlayCard + P(0).QueueToRip.iRemoveCard + P(0).QueueToRip.iDrover + P(0).QueueToRip.iPlayCardGods);
 	}
 

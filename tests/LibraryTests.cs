@@ -310,6 +310,7 @@ public class LibraryTests
 		CardsDeck mine = new CardsDeck(GameConfig.CardsDeck_Type.EMPTY), theirs = new CardsDeck(GameConfig.CardsDeck_Type.EMPTY);
 		mine.AddCardsOnList(deck.RemoveCardsOnList(6));
 		theirs.AddCardsOnList(deck.RemoveCardsOnList(6));
+		mine.ListCards[5] = mine.ListCards[0]; // the same shared card in two slots
 		theirs.SetCardsDeckFromHashtable(mine.GetCardsDeckAsHashtable());
 		Assert.Equal(mine.ListCards.Select(c => c.id), theirs.ListCards.Select(c => c.id));
 	}

@@ -180,6 +180,7 @@ public class MultiplayerTests : IDisposable
 		Assert.Equal("Scene_3_Game", Application.loadedLevelName);
 		Assert.True(GameConfig.InGame.IsMasterClient);
 		Assert.Equal(0, GameConfig.InGame.MySeatNumber);
+		Assert.Equal(new[] { 0, 1 }, GameConfig.InGame.Players.Select(p => p.IndexPlayer));
 		Assert.Equal(SendingPhoton_Type.RematchStart, (SendingPhoton_Type)received[0][0]);
 		Assert.Equal(Ids(GameConfig.InGame.Players[1]), Enumerable.Range(0, 6).Select(i => (int)other.GetCardsDeck(1)[i]));
 
@@ -236,7 +237,14 @@ public class MultiplayerTests : IDisposable
 	public void GameEndsLostAndWonWithARematchBetweenAndTheMenuButtonExits()
 	{
 		Game();
-		HostMoves();
+		// The host's time runs out with only its drover left: the turn ends all the same.
+		HostMoves(() =>
+		{
+			QueueToRip q = GameConfig.InGame.Players[0].QueueToRip;
+			q.iPlayCard = q.iPlayCardGods = q.iRemoveCard = 0;
+			int ends = Count(SendingPhoton_Type.EndTurn);
+			Until(() => Count(SendingPhoton_Type.EndTurn) > ends, "the time out ends the turn", 2400);
+		});
 		// Lost: the other's god card Gromowładca, twice, takes the host's Escort, then its Amber.
 		for (int i = 0; i < 2; i++) { other.SendCMDPlayingGodCard(1, (int)GameConfig.Card_ID.gm01); Run(2f); }
 		Assert.Equal("Game Over! You lost!", GameOver());

@@ -110,7 +110,7 @@ public class BaseGUIElement : MonoBehaviour {
                     gameObject.SetActiveRecursively(false);
 
                     // after hiding dialog, clear memory.
-                    if (visibleWeight == 0) {
+                    if (visibleWeight <= 0) {
                         Resources.UnloadUnusedAssets();
                     }
                 }

@@ -96,6 +96,7 @@ public class CSpriteManager : MonoBehaviour
 		if(!dictionaryOfSprites.ContainsKey(fileName))
 		{
 			Debug.LogError("CSpriteManager::GetSprite("+fileName+","+texName+") error - file "+fileName+" not foud");
+			return null;
 		}
 		Dictionary<string, CSprite> spriteDict = dictionaryOfSprites[fileName];
 		if(spriteDict == null)
@@ -106,6 +107,7 @@ public class CSpriteManager : MonoBehaviour
 		if(!spriteDict.ContainsKey(texName))
 		{
 			Debug.LogError("CSpriteManager::GetSprite("+fileName+","+texName+") error - sprite for "+texName+" not foud");
+			return null;
 		}
 		CSprite sprite = spriteDict[texName];
 		if(sprite == null)

@@ -217,7 +217,7 @@ public class ComponentCardsDeck : MonoBehaviour {
 
     void OnCardPlayed(GameObject go)
     {
-        // Input stays off until the end-of-animation callback turns it back on.
+        // Input stays off until the end-of-animation callback turns it back on for an enabled deck.
         StateMouseOn = false;
         if (OnCardsDeck != null) OnCardsDeck(EventType.PlayedCard, int.Parse(go.name));
 
@@ -254,7 +254,7 @@ public class ComponentCardsDeck : MonoBehaviour {
 
     void EndAnimAfterPlayed(GameObject go)
     {
-        StateMouseOn = true;
+        StateMouseOn = enabledDeck;
         DragOn = false;
         if (OnCardsDeck != null) OnCardsDeck(EventType.WaitingForNewCardAfterPlayed, int.Parse(go.name));
         AnimExchangeCad(go);
@@ -263,7 +263,7 @@ public class ComponentCardsDeck : MonoBehaviour {
 
     void EndAnimAfterRemove(GameObject go)
     {
-        StateMouseOn = true;
+        StateMouseOn = enabledDeck;
         DragOn = false;
         if (OnCardsDeck != null) OnCardsDeck(EventType.WaitingForNewCardAfterRemove, int.Parse(go.name));
        AnimExchangeCad(go);

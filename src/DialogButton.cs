@@ -51,6 +51,7 @@ public class DialogButton : BaseGUIElement {
             buttonNormal.renderer.material.color = colorEnabled;
         }
         isButtonDown = disabled;
+        isButtonUp = true;
 		StatusDisabled = disabled;
     }
 

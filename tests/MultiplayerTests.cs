@@ -138,13 +138,13 @@ public class MultiplayerTests : IDisposable
 
 	// The host's turn: its move (the drover unless another is given) ends it, and the other
 	// player begins its own, as its controller does on EndTurn.
-	void HostMoves(Action move = null)
+	void HostMoves(Action move = null, int frames = 900)
 	{
 		HostsTurn();
 		int ends = Count(SendingPhoton_Type.EndTurn);
 		if (move != null) move();
 		else Click("Player0/ButtonDrover", "PopUpDrover/ButtonPlay");
-		Until(() => Count(SendingPhoton_Type.EndTurn) > ends, "host's EndTurn");
+		Until(() => Count(SendingPhoton_Type.EndTurn) > ends, "host's EndTurn", frames);
 		other.SendCMDBeginTurn(1);
 		Until(() => GameConfig.InGame.CurrentPlayerIndex == 1, "other's turn");
 	}
@@ -242,9 +242,7 @@ public class MultiplayerTests : IDisposable
 		{
 			QueueToRip q = GameConfig.InGame.Players[0].QueueToRip;
 			q.iPlayCard = q.iPlayCardGods = q.iRemoveCard = 0;
-			int ends = Count(SendingPhoton_Type.EndTurn);
-			Until(() => Count(SendingPhoton_Type.EndTurn) > ends, "the time out ends the turn", 2400);
-		});
+		}, 2400);
 		// Lost: the other's god card Gromowładca, twice, takes the host's Escort, then its Amber.
 		for (int i = 0; i < 2; i++) { other.SendCMDPlayingGodCard(1, (int)GameConfig.Card_ID.gm01); Run(2f); }
 		Assert.Equal("Game Over! You lost!", GameOver());

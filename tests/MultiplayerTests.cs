@@ -186,6 +186,7 @@ public class MultiplayerTests : IDisposable
 
 		// The host's click and discard reach the other; one discard ends the turn.
 		HostsTurn();
+		Until(() => Count(SendingPhoton_Type.NextTurn) > 0, "the host's NextTurn reaches the other");
 		Assert.Equal(0, (int)Last(SendingPhoton_Type.NextTurn)[1]);
 		HostMoves(Card(0, "ButtonDiscard"));
 		Assert.Equal(0, (int)Last(SendingPhoton_Type.ClickCardOfIndex)[2]);

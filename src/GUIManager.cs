@@ -90,26 +90,26 @@ public class GUIManager : MonoBehaviour
 		
 		// The per-turn and stock indicators are started with 0 as their third argument, while
 		// amber and caravan pass the same value twice.
-		GetPlayer(0).SetValue(ComponentIndicator.Type.RUNES_TURN, 	(int)d[2], (int)0);
-		GetPlayer(0).SetValue(ComponentIndicator.Type.GOLD_TURN, 	(int)d[3], (int)0);
-		GetPlayer(0).SetValue(ComponentIndicator.Type.MEAT_TURN, 	(int)d[4], (int)0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.RUNES_TURN, 	(int)d[2], 0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.GOLD_TURN, 	(int)d[3], 0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.MEAT_TURN, 	(int)d[4], 0);
 		
-		GetPlayer(0).SetValue(ComponentIndicator.Type.RUNES, 		(int)d[5], (int)0);
-		GetPlayer(0).SetValue(ComponentIndicator.Type.GOLD, 		(int)d[6], (int)0);
-		GetPlayer(0).SetValue(ComponentIndicator.Type.MEAT, 		(int)d[7], (int)0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.RUNES, 		(int)d[5], 0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.GOLD, 		(int)d[6], 0);
+		GetPlayer(0).SetValue(ComponentIndicator.Type.MEAT, 		(int)d[7], 0);
 		
 		// Only the second player's amber comes from its PlayerObject rather than the mission row.
 		// Player 1 therefore needs Players[1] even when the two-player branch above did not run.
 		GetPlayer(1).SetValue(ComponentIndicator.Type.AMBER, 		(int)GameConfig.InGame.Players[1].Amber, (int)GameConfig.InGame.Players[1].Amber);
 		GetPlayer(1).SetValue(ComponentIndicator.Type.CARAVAN, 		(int)d[1], (int)d[1]);
 		
-		GetPlayer(1).SetValue(ComponentIndicator.Type.RUNES_TURN, 	(int)d[2], (int)0);
-		GetPlayer(1).SetValue(ComponentIndicator.Type.GOLD_TURN, 	(int)d[3], (int)0);
-		GetPlayer(1).SetValue(ComponentIndicator.Type.MEAT_TURN, 	(int)d[4], (int)0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.RUNES_TURN, 	(int)d[2], 0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.GOLD_TURN, 	(int)d[3], 0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.MEAT_TURN, 	(int)d[4], 0);
 		
-		GetPlayer(1).SetValue(ComponentIndicator.Type.RUNES, 		(int)d[5], (int)0);
-		GetPlayer(1).SetValue(ComponentIndicator.Type.GOLD, 		(int)d[6], (int)0);
-		GetPlayer(1).SetValue(ComponentIndicator.Type.MEAT, 		(int)d[7], (int)0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.RUNES, 		(int)d[5], 0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.GOLD, 		(int)d[6], 0);
+		GetPlayer(1).SetValue(ComponentIndicator.Type.MEAT, 		(int)d[7], 0);
 	}
 
 	public void UpdateView()

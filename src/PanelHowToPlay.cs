@@ -15,7 +15,7 @@ public class PanelHowToPlay : MonoBehaviour {
 		ButtonNext.OnButtonUp += this.HandleButtonNextOnButtonUp;
 		// Both buttons share one handler, which tells them apart by sender.
 		ButtonPrev.OnButtonUp += this.HandleButtonNextOnButtonUp;
-		mat.mainTexture = (Texture)Screens[0];
+		mat.mainTexture = Screens[0];
 	}
 
 	void HandleButtonNextOnButtonUp (DialogButton button)
@@ -34,6 +34,6 @@ public class PanelHowToPlay : MonoBehaviour {
 		ScreensIndex += index;
 		if (ScreensIndex<0) ScreensIndex = Screens.Length-1;
 		if (ScreensIndex>Screens.Length-1) ScreensIndex = 0;
-		mat.mainTexture = (Texture)Screens[ScreensIndex];
+		mat.mainTexture = Screens[ScreensIndex];
 	}
 }

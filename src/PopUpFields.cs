@@ -11,7 +11,7 @@ public class PopUpFields : BasePopUp
     public void Show(GameConfig.Fields_ID id = GameConfig.Fields_ID.f01)
     {
         Show(false, false, false);
-        LabelMiddle.text = GameConfig.FieldDescription[id].ToString();
+        LabelMiddle.text = GameConfig.FieldDescription[id];
 		Vector3 pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		
 		float tmpX = 0;

@@ -32,7 +32,7 @@ public class TestChatWindow : MonoBehaviour {
 		
 		if ((Event.current.type == EventType.keyDown) && (Event.current.keyCode == KeyCode.Return))
 		{
-			HistoryChat += InputLine.ToString()+"\n";
+			HistoryChat += InputLine+"\n";
 			InputLine = string.Empty;
 			// Each sent line moves the scroll 100 further down, so the view follows new lines.
 			scrollPosition = new Vector2(0, 100*i++);

@@ -25,7 +25,7 @@ public class ColliderEvents : MonoBehaviour
             // http://answers.unity3d.com/questions/665580/ontouch-for-collision-with-box-collider-hit-and-rece.html
 
             Ray ray = Camera.main.ScreenPointToRay(t.position);
-            RaycastHit hit;;
+            RaycastHit hit;
             // Needs a camera tagged MainCamera. Hits beyond 512 units, or on another collider in
             // front, count as off.
             bool isCollider = Physics.Raycast(ray, out hit, 512);

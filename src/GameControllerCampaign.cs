@@ -118,8 +118,6 @@ public class GameControllerCampaign : GameControllerBase
 		// starts with only the first mission open.
 		int tmpInt = PlayerPrefs.GetInt( GameConfig.preAppName + "EnabeldCampaignMission", 1 );
 		
-		List< GameConfig.Missions_ID > list;
-
 		// Order here defines the campaign sequence; position plus one is the mission number
 		// compared against the stored value.
 		List< GameConfig.Missions_ID> tmpList = new List< GameConfig.Missions_ID >();
@@ -148,16 +146,14 @@ public class GameControllerCampaign : GameControllerBase
 		tmpList.Add( GameConfig.Missions_ID.mc19 );
 		tmpList.Add( GameConfig.Missions_ID.mc20 );
 
-		list = tmpList;
-
 
 		print( "______WYGRAL CZLOWIEK " + tmpInt );
-		print( "______WYGRAL CZLOWIEK " + ( list.IndexOf( GameConfig.InGame.MissionID ) + 1 ) );
+		print( "______WYGRAL CZLOWIEK " + ( tmpList.IndexOf( GameConfig.InGame.MissionID ) + 1 ) );
 		
 		// Only a win on the newest unlocked mission advances progress. Example: stored 3, winning
 		// mc03 (index 2, plus one is 3) saves 4; replaying mc01 changes nothing. A mission not in
 		// the list gives -1 plus one, which is 0, and never matches.
-		if( tmpInt == list.IndexOf( GameConfig.InGame.MissionID ) + 1 )
+		if( tmpInt == tmpList.IndexOf( GameConfig.InGame.MissionID ) + 1 )
 		{	
 			print( "________ODBLOKOWANO NOWA PLANSZE !!!!" );
 

@@ -707,8 +707,7 @@ public class GameControllerMultiplayer : GameControllerBase
 
         if (qtr.iPlayCardGodsNoPay > 0)
         {
-            List<GameConfig.CardsDeck_Type> godCardsTest = new List<GameConfig.CardsDeck_Type> { GameConfig.CardsDeck_Type.GOD_MEAT, GameConfig.CardsDeck_Type.GOD_GOLD, GameConfig.CardsDeck_Type.GOD_RUNES};
-            List<GameConfig.CardsDeck_Type> godCards = godCardsTest;
+            List<GameConfig.CardsDeck_Type> godCards = new List<GameConfig.CardsDeck_Type> { GameConfig.CardsDeck_Type.GOD_MEAT, GameConfig.CardsDeck_Type.GOD_GOLD, GameConfig.CardsDeck_Type.GOD_RUNES};
             
             OnEventPlayCardMultiplayer(GetRandomCardOfType(godCards[GetRandom(0,godCards.Count)]));                  //losowa karta z talii GOD bez kosztu
             return;
@@ -717,8 +716,7 @@ public class GameControllerMultiplayer : GameControllerBase
 
         if (qtr.iPlayCardGods > 0)
         {
-            List<GameConfig.CardsDeck_Type> godCardsTest = new List<GameConfig.CardsDeck_Type> { GameConfig.CardsDeck_Type.GOD_MEAT, GameConfig.CardsDeck_Type.GOD_GOLD, GameConfig.CardsDeck_Type.GOD_RUNES};
-            List<GameConfig.CardsDeck_Type> godCards = godCardsTest;
+            List<GameConfig.CardsDeck_Type> godCards = new List<GameConfig.CardsDeck_Type> { GameConfig.CardsDeck_Type.GOD_MEAT, GameConfig.CardsDeck_Type.GOD_GOLD, GameConfig.CardsDeck_Type.GOD_RUNES};
 
             GameConfig.CardsDeck_Type getCardsGodsAvailable = GameConfig.CardsDeck_Type.EMPTY;
             // If more than one god deck is available, the last one in the list wins.

@@ -23,9 +23,8 @@ public class PopUpFields : BasePopUp
 			tmpX = pos.x + 2;	
 		}
 		
-		float tmpY = 0;
 		// Raised 0.8 units above the pointer. Z is kept so draw order does not change.
-		tmpY = pos.y + 0.8f;
+		float tmpY = pos.y + 0.8f;
 		 
 		transform.position = new Vector3 (tmpX, tmpY, transform.position.z);
     }

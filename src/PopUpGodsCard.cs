@@ -49,9 +49,8 @@ public class PopUpGodsCard : BasePopUp
 													GameConfig.Units_Type.RUNES };
         UnitIcons[System.Array.IndexOf(_arrayTmp, tmpType)].active = true;
 		
-		int count = 0;
 		// Shows the current player's god card cost, not a cost taken from the card.
-		count = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex].GodCardCost;
+		int count = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex].GodCardCost;
         LabelMiddle.text = count.ToString();
     }
 }

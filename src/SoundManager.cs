@@ -266,7 +266,6 @@ public class SoundManager : MonoBehaviour
 	{
 		// The object survives scene loads, so the cached instance stays valid.
 		DontDestroyOnLoad(gameObject);
-		AudioSource[] asrc=GetComponents<AudioSource>();
 	}
 	
 	// Update is called once per frame.

@@ -21,8 +21,7 @@ public class TestCardsDeck2 : MonoBehaviour {
         p1.CardDeck.AddCardsOnList(GameConfig.InGame.CardDeckNormal.RemoveCardsOnList(6));
         print("CardDeckNormal i: " + GameConfig.InGame.CardDeckNormal.ListCards.Count);
 
-        Hashtable temp = new Hashtable();
-        temp = p0.CardDeck.GetCardsDeckAsHashtable();
+        Hashtable temp = p0.CardDeck.GetCardsDeckAsHashtable();
         TraceHashtable(temp);
 
         // Comparing the "1 ->" and "2 ->" traces shows whether the read-back keeps the same cards.

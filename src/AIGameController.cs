@@ -246,13 +246,13 @@ public class AIGameController : MonoBehaviour
 	
 	private static int GetICardGodsOfType(PlayerObject p, GameConfig.CardsDeck_Type t) {
 		if (t == GameConfig.CardsDeck_Type.GOD_GOLD) {
-			return (int)Mathf.Floor(p.Gold / 20f);
+			return (int)Mathf.Floor(p.Gold / (float)p.GodCardCost);
 		}
 		if (t == GameConfig.CardsDeck_Type.GOD_MEAT) {
-			return (int)Mathf.Floor(p.Meat / 20f);
+			return (int)Mathf.Floor(p.Meat / (float)p.GodCardCost);
 		}
 		if (t == GameConfig.CardsDeck_Type.GOD_RUNES) {
-			return (int)Mathf.Floor(p.Runes / 20f);
+			return (int)Mathf.Floor(p.Runes / (float)p.GodCardCost);
 		}
 		return 0;
 	}

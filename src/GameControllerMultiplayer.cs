@@ -255,7 +255,7 @@ public class GameControllerMultiplayer : GameControllerBase
             OnGameOver(GameOverEvents.DISCONNECT_OPPONENT);
         }
 		
-        if (photonEvent.Code == 52)
+        if (photonEvent.Code == GamePhotonClient.EventCodeCMD)
         {
             // Payload layout: key 0 is the message type and key 1 is the sender's seat. The keys
             // after that depend on the type.

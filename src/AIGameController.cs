@@ -222,25 +222,25 @@ public class AIGameController : MonoBehaviour
 
 	private static int GetIDrower(PlayerObject p)
 	{
-		int l = (int)Mathf.Floor(p.Amber / 3f);
-		if (l > 0) {
-			l--; // нужно оставить 1шт weapon
+		int byAmber = (int)Mathf.Floor(p.Amber / 3f);
+		if (byAmber > 0) {
+			byAmber--; // нужно оставить 1шт weapon
 		}
-		if (l > 0) {
-			l--; // нужно оставить 1шт broom
+		if (byAmber > 0) {
+			byAmber--; // нужно оставить 1шт broom
 		}
-		int i = (int)Mathf.Floor(p.Caravan / 2f); // 1шт +1 cart stopping
+		int byCaravan = (int)Mathf.Floor(p.Caravan / 2f); // 1шт +1 cart stopping
 		
-		int r = 0;
-		 if (l < i)  r = l;
-		 else        r = i;
+		int drovers = 0;
+		 if (byAmber < byCaravan)  drovers = byAmber;
+		 else                      drovers = byCaravan;
 		
 		// Перед самым достижением цели перестать использовать дровера
 		if (p.IsLastField()) {
-			r = 0;
+			drovers = 0;
 		}
 		
-		return r;
+		return drovers;
 	}
 	
 	

@@ -188,14 +188,14 @@ public class GUIManager : MonoBehaviour
 	public void UpdateAvailableDrover()
 	{
 		PlayerObject player 	= GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex];
-		bool disabled 			= false;
+		bool droverEnabled 		= false;
 		if(player.PlayerType == PlayerObject.Type.HUMAN)
 		{
 			// For a human the value becomes true only with at least 2 caravan and 3 amber. An AI
 			// player starts and stays at false unless this branch runs.
 			if((player.Caravan >= 2) && (player.Amber >= 3))
 			{
-				disabled = true;
+				droverEnabled = true;
 			}
 		}
 		
@@ -204,17 +204,15 @@ public class GUIManager : MonoBehaviour
 		// example, Caravan 2, Amber 3 on the last field still yields false.
 		if(player.FieldIndex == GameConfig.FieldsOfMission[GameConfig.InGame.MissionID].Count() - 1)
 		{
-			disabled = false;
+			droverEnabled = false;
 		}
 		
 		if(player.QueueToRip.iDrover == 0)
 		{
-			disabled = false;
+			droverEnabled = false;
 		}
 		
-		// The flag named "disabled" is passed straight to SetDroverEnabled, so true here switches
-		// the drover button on.
-		GetPlayer(GameConfig.InGame.CurrentPlayerIndex).SetDroverEnabled(disabled);
+		GetPlayer(GameConfig.InGame.CurrentPlayerIndex).SetDroverEnabled(droverEnabled);
 	}
 
 	public void SetInteraction(bool state)
@@ -247,8 +245,8 @@ public class GUIManager : MonoBehaviour
 			i++;
 		}
 
-		PlayerObject queue = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex];
-		if(queue.QueueToRip.iPlayCardNoPay > 0)
+		PlayerObject player = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex];
+		if(player.QueueToRip.iPlayCardNoPay > 0)
 		{
 			i = 0;
 			// Free play unlocks hand slots 0 to 5, six in all, whatever the hand size. The deck
@@ -262,7 +260,7 @@ public class GUIManager : MonoBehaviour
 		// A free god-card play enables every god type. Otherwise everything is disabled first,
 		// then each type is re-enabled only if a paid god play is queued and that type is
 		// available.
-		if(queue.QueueToRip.iPlayCardGodsNoPay > 0)
+		if(player.QueueToRip.iPlayCardGodsNoPay > 0)
 		{
 			GetGodsCardDeck().SetEnabledAllCards(true);
 		}
@@ -270,7 +268,7 @@ public class GUIManager : MonoBehaviour
 		{
 			GetGodsCardDeck().SetEnabledAllCards(false);
 			
-			if(queue.QueueToRip.iPlayCardGods > 0)
+			if(player.QueueToRip.iPlayCardGods > 0)
 			{
 				GetGodsCardDeck().SetEnabledCardType(GameConfig.Units_Type.MEAT, 	GameTools.GetCardsGodsAvailable(GameConfig.CardsDeck_Type.GOD_MEAT));
 				GetGodsCardDeck().SetEnabledCardType(GameConfig.Units_Type.GOLD, 	GameTools.GetCardsGodsAvailable(GameConfig.CardsDeck_Type.GOD_GOLD));

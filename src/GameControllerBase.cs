@@ -246,15 +246,14 @@ public class GameControllerBase : MonoBehaviour {
 
 		// QUEUE TO RIP - UPDATE
 		PrintQueueToRip("<1> ["+id+"] ");
-		// cost is true only when a NoPay allowance was used. It is passed to GameAction.TheCard to
-		// say the card is played without paying.
-		bool cost = UpdateQueueToRip(id);
-		print(" NOOOOOO PAAAYYY: "+cost);
+		// noPay is true only when a NoPay allowance was used.
+		bool noPay = UpdateQueueToRip(id);
+		print(" NOOOOOO PAAAYYY: "+noPay);
 		PrintQueueToRip("<2> ["+id+"] ");
 
 		// 2020.09.04
 		// wykonanie akcji na planszy gry - zmiana stanu do wyswietlenia
-		GameAction.TheCard(id,GameConfig.InGame.CurrentPlayerIndex,cost); // Played Cards -> Gods -> NO PAY
+		GameAction.TheCard(id,GameConfig.InGame.CurrentPlayerIndex,noPay); // Played Cards -> Gods -> NO PAY
 
 		// zagranie dzwieku
 		SoundManager.Play (Sound.eSoundType.ciekawy_dzwiek,false);
@@ -267,7 +266,7 @@ public class GameControllerBase : MonoBehaviour {
 
 	private bool UpdateQueueToRip(GameConfig.Card_ID id, bool removedCard = false)
 	{
-		bool payNow = false;
+		bool noPay = false;
 		QueueToRip queueToRip = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex].QueueToRip;
 		// When drover, play, god play and remove are all exactly 1, the queue is cleared before
 		// this card is counted. The NoPay counters do not take part in this check.
@@ -282,44 +281,44 @@ public class GameControllerBase : MonoBehaviour {
 			if (queueToRip.iRemoveCard == 0) {
 				if (queueToRip.iPlayCard > 0) {
 					queueToRip.iPlayCard --;
-					return payNow;
+					return noPay;
 				}
 				if (queueToRip.iPlayCardNoPay > 0) {
 					queueToRip.iPlayCardNoPay --;
-					return payNow;
+					return noPay;
 				}
 				if (queueToRip.iPlayCardGods > 0) {
 					queueToRip.iPlayCardGods --;
-					return payNow;
+					return noPay;
 				}
 				if (queueToRip.iPlayCardGodsNoPay > 0) {
 					queueToRip.iPlayCardGodsNoPay --;
-					return payNow;
+					return noPay;
 				}
 			}
 			if (queueToRip.iRemoveCard > 0) queueToRip.iRemoveCard --;
-			return payNow;
+			return noPay;
 		}
 
 		// For both kinds of card the free allowance is used before the paid one. For example, with
 		// iPlayCardGodsNoPay = 1 and iPlayCardGods = 1, the first god card returns true and the
 		// second returns false.
 		if (GameConfig.Cards[id].IsGodCard) {
-			if (queueToRip.iPlayCardGodsNoPay > 0) payNow = true; // 2022.02.22 naprawa!!!
-			if (payNow) {
+			if (queueToRip.iPlayCardGodsNoPay > 0) noPay = true; // 2022.02.22 naprawa!!!
+			if (noPay) {
 				if (queueToRip.iPlayCardGodsNoPay > 0) queueToRip.iPlayCardGodsNoPay --;
 			} else {
 				if (queueToRip.iPlayCardGods > 0) queueToRip.iPlayCardGods --;
 			}
 		} else {
-			if (queueToRip.iPlayCardNoPay > 0) payNow = true; // 2022.02.22 - naprawa!!!
-			if (payNow) {
+			if (queueToRip.iPlayCardNoPay > 0) noPay = true; // 2022.02.22 - naprawa!!!
+			if (noPay) {
 				if (queueToRip.iPlayCardNoPay > 0) queueToRip.iPlayCardNoPay --;
 			} else {
 				if (queueToRip.iPlayCard > 0) queueToRip.iPlayCard --;
 			}
 		}
-		return payNow;
+		return noPay;
 	}
 
 	public void UpdateActionInfo () {

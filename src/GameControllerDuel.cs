@@ -39,25 +39,25 @@ public class GameControllerDuel : GameControllerBase
 		
 		//---------------------
 		PlayerObject playerHuman = new PlayerObject( GameConfig.PlayerPreferences.playerName0, PlayerObject.Type.HUMAN );
-		// Second seat is typed HUMAN despite the variable name, so no computer turns run.
-		PlayerObject playerAi = new PlayerObject( GameConfig.PlayerPreferences.playerName1, PlayerObject.Type.HUMAN );
+		// Second seat is typed HUMAN too, so no computer turns run.
+		PlayerObject playerHuman2 = new PlayerObject( GameConfig.PlayerPreferences.playerName1, PlayerObject.Type.HUMAN );
 
 		
 		playerHuman.InitSettingsOfMission( GameConfig.InitialUserSettingsOfMission[ GameConfig.InGame.MissionID ] );
-		playerAi.InitSettingsOfMission( GameConfig.InitialUserSettingsOfMission[ GameConfig.InGame.MissionID ] );
+		playerHuman2.InitSettingsOfMission( GameConfig.InitialUserSettingsOfMission[ GameConfig.InGame.MissionID ] );
 
 		playerHuman.CardDeck.AddCardsOnList(  GameConfig.InGame.CardDeckNormal.RemoveCardsOnList( 6 ) );
-		playerAi.CardDeck.AddCardsOnList(  GameConfig.InGame.CardDeckNormal.RemoveCardsOnList( 6 ) );
+		playerHuman2.CardDeck.AddCardsOnList(  GameConfig.InGame.CardDeckNormal.RemoveCardsOnList( 6 ) );
 		
 		GameConfig.InGame.Players.Clear();
 		GameConfig.InGame.Players.Add( playerHuman );
-		GameConfig.InGame.Players.Add( playerAi );
+		GameConfig.InGame.Players.Add( playerHuman2 );
 		
 		playerHuman.IndexPlayer = GameConfig.InGame.Players.IndexOf( playerHuman );
-		playerAi.IndexPlayer = GameConfig.InGame.Players.IndexOf( playerAi );
+		playerHuman2.IndexPlayer = GameConfig.InGame.Players.IndexOf( playerHuman2 );
 		
 		playerHuman.QueueToRip.ValueZero();
-		playerAi.QueueToRip.ValueZero();
+		playerHuman2.QueueToRip.ValueZero();
 		
 		GameConfig.PlayerPreferences.LevelOfDifficulty = PlayerPrefs.GetInt( GameConfig.preAppName + "LevelOfDifficulty", 1 ); 	
 		

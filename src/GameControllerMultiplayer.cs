@@ -424,16 +424,16 @@ public class GameControllerMultiplayer : GameControllerBase
 
         print("-> CO DALEJ ?");
         //jeżeli ma do wykonania jakaś akcje sprawdź czy może zakonczyc ure
-        QueueToRip tturnrecord = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex].QueueToRip;
+        QueueToRip queueToRip = GameConfig.InGame.Players[GameConfig.InGame.CurrentPlayerIndex].QueueToRip;
         // While any action is left in the queue, the turn goes on. With at least 1 second on the
         // clock the player acts. With less time left, autoplay runs one action after 2 s and then
         // comes back here through the action's handler.
-        if (   tturnrecord.iDrover           != 0 
-            || tturnrecord.iPlayCard         != 0 
-            || tturnrecord.iPlayCardNoPay    != 0 
-            || tturnrecord.iPlayCardGods     != 0 
-            || tturnrecord.iPlayCardGodsNoPay!= 0
-            || tturnrecord.iRemoveCard      != 0    )
+        if (   queueToRip.iDrover           != 0 
+            || queueToRip.iPlayCard         != 0 
+            || queueToRip.iPlayCardNoPay    != 0 
+            || queueToRip.iPlayCardGods     != 0 
+            || queueToRip.iPlayCardGodsNoPay!= 0
+            || queueToRip.iRemoveCard      != 0    )
         {   
             if(instanceCountdownTimer.CurrentTime >= 1)
             {
@@ -718,17 +718,17 @@ public class GameControllerMultiplayer : GameControllerBase
         {
             List<GameConfig.CardsDeck_Type> godCards = new List<GameConfig.CardsDeck_Type> { GameConfig.CardsDeck_Type.GOD_MEAT, GameConfig.CardsDeck_Type.GOD_GOLD, GameConfig.CardsDeck_Type.GOD_RUNES};
 
-            GameConfig.CardsDeck_Type getCardsGodsAvailable = GameConfig.CardsDeck_Type.EMPTY;
+            GameConfig.CardsDeck_Type availableGodType = GameConfig.CardsDeck_Type.EMPTY;
             // If more than one god deck is available, the last one in the list wins.
             foreach (GameConfig.CardsDeck_Type godType in godCards)
             {
                 if(GameTools.GetCardsGodsAvailable(godType))
-                    getCardsGodsAvailable = godType;
+                    availableGodType = godType;
             }
             
-            if(getCardsGodsAvailable != GameConfig.CardsDeck_Type.EMPTY)
+            if(availableGodType != GameConfig.CardsDeck_Type.EMPTY)
             {
-                OnEventPlayCardMultiplayer(GetRandomCardOfType(getCardsGodsAvailable));
+                OnEventPlayCardMultiplayer(GetRandomCardOfType(availableGodType));
             }
             else
             {

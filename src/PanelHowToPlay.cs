@@ -27,11 +27,11 @@ public class PanelHowToPlay : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// index is a step, not a position. The page wraps around at both ends.
+	/// The page wraps around at both ends.
 	/// </summary>
-	void SetScreenIndex (int index)
+	void SetScreenIndex (int step)
 	{
-		ScreensIndex += index;
+		ScreensIndex += step;
 		if (ScreensIndex<0) ScreensIndex = Screens.Length-1;
 		if (ScreensIndex>Screens.Length-1) ScreensIndex = 0;
 		mat.mainTexture = Screens[ScreensIndex];

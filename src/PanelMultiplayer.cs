@@ -15,11 +15,11 @@ public class PanelMultiplayer : MonoBehaviour {
 		// Waits half a second so the added component can initialise before the connection starts.
 		Invoke("InitPhoton",.5f);
 	}
-	GamePhotonClientGUI gopi;
+	GamePhotonClientGUI instanceGamePhotonClientGUI;
 	void InitPhoton () {
-		gopi = (GamePhotonClientGUI)FindObjectOfType(typeof(GamePhotonClientGUI));
-		gopi.StartConnection();
-		gopi.instanceGamePhotonClient.OnEventData += this.OnEventPhoton;
+		instanceGamePhotonClientGUI = (GamePhotonClientGUI)FindObjectOfType(typeof(GamePhotonClientGUI));
+		instanceGamePhotonClientGUI.StartConnection();
+		instanceGamePhotonClientGUI.instanceGamePhotonClient.OnEventData += this.OnEventPhoton;
 		// Reset on every connection, so one later disconnect sends the menu back.
 		firstDisconnected = false;
 	}
@@ -30,7 +30,7 @@ public class PanelMultiplayer : MonoBehaviour {
 
 	bool firstDisconnected = false;
 	private void CheckStateDisconnected(){
-	if (gopi.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.Disconnected) {			
+	if (instanceGamePhotonClientGUI.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.Disconnected) {			
 			if (!firstDisconnected ){
 				firstDisconnected = true;
 				print ("firstDisconnected");
@@ -44,7 +44,7 @@ public class PanelMultiplayer : MonoBehaviour {
 	/// even without one.
 	/// </summary>
 	private void Update(){
-		if (gopi != null) {
+		if (instanceGamePhotonClientGUI != null) {
 			CheckStateDisconnected();
 			UpdateButtons();
 		}
@@ -53,20 +53,20 @@ public class PanelMultiplayer : MonoBehaviour {
 
 	string LastPhotonClientState = string.Empty;
 	void UpdateNetStatus(){
-		if (gopi != null) {
+		if (instanceGamePhotonClientGUI != null) {
 			// Popups change only when the state changes, not every frame.
-			if (gopi.instanceGamePhotonClient.State.ToString() != LastPhotonClientState){
+			if (instanceGamePhotonClientGUI.instanceGamePhotonClient.State.ToString() != LastPhotonClientState){
 				instanceManagerPopUpInMenu.ClosePopUps();
 				instanceManagerPopUpInMenu.GetPopUpText.Show("Initialize connection...");
-				if (gopi.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.JoinedLobby) {
+				if (instanceGamePhotonClientGUI.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.JoinedLobby) {
 					instanceManagerPopUpInMenu.ClosePopUps();		
 				}
 				
-				if ( ( gopi.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.Joined ) ){
+				if ( ( instanceGamePhotonClientGUI.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.Joined ) ){
 					instanceManagerPopUpInMenu.ClosePopUps();
 					instanceManagerPopUpInMenu.GetPopUpWaitingForPlayer.Show();
 				}
-				LastPhotonClientState = gopi.instanceGamePhotonClient.State.ToString();
+				LastPhotonClientState = instanceGamePhotonClientGUI.instanceGamePhotonClient.State.ToString();
 			}			
 		} else {
 			instanceManagerPopUpInMenu.GetPopUpText.Show("Initialize connection...");
@@ -109,9 +109,9 @@ public class PanelMultiplayer : MonoBehaviour {
 	/// index.
 	/// </summary>
 	private void UpdateButtons() {
-		if (gopi.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.JoinedLobby) {
+		if (instanceGamePhotonClientGUI.instanceGamePhotonClient.State == ExitGames.Client.Photon.LoadBalancing.ClientState.JoinedLobby) {
 			SetAllPointersEmptyName();
-			foreach (ExitGames.Client.Photon.LoadBalancing.RoomInfo ri in gopi.instanceGamePhotonClient.RoomInfoList.Values ) {
+			foreach (ExitGames.Client.Photon.LoadBalancing.RoomInfo ri in instanceGamePhotonClientGUI.instanceGamePhotonClient.RoomInfoList.Values ) {
 				string s = RoomHelper.GetAvaibleRoom(ri);
 				if (s != null && ri.IsOpen) {
 					int index = System.Convert.ToInt16(s);
@@ -133,7 +133,7 @@ public class PanelMultiplayer : MonoBehaviour {
 
 				print ("PanelMultiplayer::Loading Game Type-> "+p.GameTypeID+" Mission-> "+p.MissionID );
 				
-				gopi.instanceGamePhotonClient.UserName = GameConfig.PlayerPreferences.playerName0;
+				instanceGamePhotonClientGUI.instanceGamePhotonClient.UserName = GameConfig.PlayerPreferences.playerName0;
 				
 				// The mission id is used as an index into the multiplayer pointer list.
 				int index = (int)p.MissionID;
@@ -142,10 +142,10 @@ public class PanelMultiplayer : MonoBehaviour {
 				// Joins the open room when one exists. Otherwise it creates a two-player room and
 				// marks the pointer so the same room is reused.
 				if (cmp.RoomName != string.Empty){
-					gopi.instanceGamePhotonClient.OpJoinRoom(cmp.RoomName);
+					instanceGamePhotonClientGUI.instanceGamePhotonClient.OpJoinRoom(cmp.RoomName);
 				} else {
 					string roomName = RoomHelper.GetNewNameRoomOfLevel(index.ToString());
-					gopi.instanceGamePhotonClient.OpCreateRoom(roomName, true, true, 2,null,null);
+					instanceGamePhotonClientGUI.instanceGamePhotonClient.OpCreateRoom(roomName, true, true, 2,null,null);
 					SetPointerName(index, roomName);
 				}
 			}			
@@ -156,7 +156,7 @@ public class PanelMultiplayer : MonoBehaviour {
 			PopUpWaitingForPlayer p = (PopUpWaitingForPlayer)obj;
 			if (p.CurrentButton == p.ButtonCancel){
 				instanceManagerPopUpInMenu.ClosePopUps();				
-				gopi.instanceGamePhotonClient.OpLeaveRoom();
+				instanceGamePhotonClientGUI.instanceGamePhotonClient.OpLeaveRoom();
 			}			
 		}
 	}	

@@ -69,8 +69,8 @@ public class PanelOptions : MonoBehaviour {
 		
 		// The stored difficulty indexes this array, with 0 easy, 1 normal and 2 hard. Any other
 		// stored value throws an index exception.
-		ColliderEvents[] tmp = new ColliderEvents[]{ButtonLevelEasyOn, ButtonLevelNormalOn, ButtonLevelHardOn};
-		SetLevelOnButton (tmp[ PlayerPrefs.GetInt (GameConfig.preAppName + "LevelOfDifficulty", 1)]);
+		ColliderEvents[] levelOnButtons = new ColliderEvents[]{ButtonLevelEasyOn, ButtonLevelNormalOn, ButtonLevelHardOn};
+		SetLevelOnButton (levelOnButtons[ PlayerPrefs.GetInt (GameConfig.preAppName + "LevelOfDifficulty", 1)]);
 		
 		// Every toggle defaults to 1 (on) when its key has never been written.
 		if (PlayerPrefs.GetInt (GameConfig.preAppName + "Music", 1) == 1) {

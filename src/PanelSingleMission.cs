@@ -17,17 +17,17 @@ public class PanelSingleMission : MonoBehaviour {
 	
 	private void SetPointers () {
 		
-		ComponentMapPointer[] tmp = GetComponentsInChildren <ComponentMapPointer>();
+		ComponentMapPointer[] pointers = GetComponentsInChildren <ComponentMapPointer>();
 		
-		int l = 0;
-		foreach (ComponentMapPointer t in tmp) {
+		int i = 0;
+		foreach (ComponentMapPointer p in pointers) {
 			
 			// The counter is 1-based, so in the free version pointers 3 and later go grey and the
 			// first two stay white.
-			l++;
-			t.SetColor (Color.white);
-			if (!GameConfig.PlayerPreferences.IsPaidVersion && l >= 3) {
-				t.SetColor (Color.gray);
+			i++;
+			p.SetColor (Color.white);
+			if (!GameConfig.PlayerPreferences.IsPaidVersion && i >= 3) {
+				p.SetColor (Color.gray);
 			}
 		}
 		

@@ -21,15 +21,15 @@ public class SerializeHelper : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Test round trip: serialize a deck for player 22, read it back and print its third card.
-		int[] dd = new int[] {46, 34, 2, 113, 55, 59};
+		int[] cardIds = new int[] {46, 34, 2, 113, 55, 59};
 		
-		Hashtable h = SerializeNewCardDeck(22, dd);
-		int dkdk = 0;
-		int[] kkk = new int[]{};
+		Hashtable h = SerializeNewCardDeck(22, cardIds);
+		int playerID = 0;
+		int[] cardDeck = new int[]{};
 
-		DeserializeNewCardDeck(h,ref dkdk,ref kkk);
+		DeserializeNewCardDeck(h,ref playerID,ref cardDeck);
 		
-		print(kkk[2]);
+		print(cardDeck[2]);
 		
 	}
 	

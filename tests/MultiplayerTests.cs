@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 5's jobs: one game instance (the host) against a second GamePhotonClient that the test
+/// The multiplayer jobs: one game instance (the host) against a second GamePhotonClient that the test
 /// drives, through an in-process stand-in server on a free port.
 /// </summary>
 public class MultiplayerTests : IDisposable
